@@ -22,5 +22,20 @@ static class Play
 		Do ("click " + r.center.x + " " + r.center.y);
 	}
 
+	/// <summary>True when the GUITexture's centre lies on the screen.</summary>
+	public static bool Shown (string name)
+	{
+		Vector2 c = Find (name).GetComponent<GUITexture> ().GetScreenRect ().center;
+		return c.x >= 0 && c.x < Screen.width && c.y >= 0 && c.y < Screen.height;
+	}
+
+	public static void Load (string scene)
+	{
+		Application.LoadLevel (scene);
+		Wait (2);
+	}
+
+	public static bool Drew (string text) { return GUI.drawn.Any (d => d.Contains (text)); }
+
 	public static bool Logged (string text) { return Debug.lines.Any (l => l.Contains (text)); }
 }
