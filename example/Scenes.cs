@@ -10,6 +10,20 @@ public static partial class Program
 	{
 		foreach (string clip in new[] { "BUTTON", "HeliSwitch", "CRASH", "WaterCrash", "Collect", "LevelUP2" })
 			Resources.Add (clip, new AudioClip ());
+		int[] rings = { 5, 8, 8, 10, 10, 10, 12, 12, 15, 15 };
+		for (int n = 1; n <= 10; n++) {
+			int count = rings [n - 1];
+			Application.scenes ["Level" + n] = () => Level (count);
+		}
+		GameObject box = Obj ("TaskBox", 0, 0);
+		TaskHandler task = box.AddComponent<TaskHandler> ();
+		task.task_bg = Gui ("task_bg", .24f, .2f, box.transform);
+		task.task_tit = Gui ("task_tit", .42f, .62f, box.transform);
+		task.task_close = Gui ("task_close", .66f, .62f, box.transform);
+		Resources.Add ("TaskBox", box);
+		Resources.Add ("TaskText", Obj ("TaskText", .3f, .5f).AddComponent<GUIText> ().gameObject);
+		Resources.Add ("Explosion", new GameObject ("Explosion"));
+		Resources.Add ("WaterEffect", new GameObject ("WaterEffect"));
 		Application.scenes ["Menu"] = Menu;
 		Application.scenes ["Loading"] = Loading;
 		Application.scenes ["LevelComplete"] = () => Fill (Camera ().AddComponent<LevelComplete> ()).gameWinGui.gameObject.SetActive (false);
@@ -27,6 +41,16 @@ public static partial class Program
 		g.transform.parent = parent;
 		g.transform.localPosition = new Vector3 (x, y, 0);
 		return g;
+	}
+
+	static Collider Sphere (string name, string tag, float x, float y, float z, float radius, Transform parent = null)
+	{
+		GameObject g = Obj (name, x, y, parent);
+		g.tag = tag;
+		g.transform.localPosition = new Vector3 (x, y, z);
+		Collider c = g.AddComponent<Collider> ();
+		c.radius = radius;
+		return c;
 	}
 
 	static GUITexture Gui (string name, float x, float y, Transform parent = null)
@@ -110,5 +134,58 @@ public static partial class Program
 		wheel.titileGui = loading.titileGui;
 		wheel.taskText = loading.taskText;
 		Fill (wheel);
+		}
+
+	/// <summary>One level: the rings line up ahead of the helicopter, the blast lies to its right and
+	/// the turn trigger to its left, the obstacle above and behind (also the camera's wall), the joiner
+	/// and the water below.</summary>
+	static void Level (int rings)
+	{
+		GameObject heli = Obj ("Helicopter", 0, 10);
+		heli.tag = "Player";
+		heli.AddComponent<Rigidbody> ();
+		InputControllerHeli input = heli.AddComponent<InputControllerHeli> ();
+		input.speed = 2;
+		input.turnSpeed = 90;
+		input.anim = heli.AddComponent<Animator> ();
+		Sphere ("Body", "Untagged", 0, 0, 0, .5f, heli.transform);
+		Sphere ("Hook", "Hook", 0, -1.5f, 0, .3f, heli.transform);
+		Obj ("ArrowP", 0, 1.5f, heli.transform).AddComponent<ArrowLookAt> ();
+		for (int i = 1; i <= rings; i++) Sphere ("Ring" + i, "Ring", 0, 10, 1 + 2 * i, 1);
+		Sphere ("Obsticle", "Obsticle", 0, 17, -4, 3.5f).gameObject.layer = 8;
+		Sphere ("BlastEffect", "BlastEffect", 6, 10, 0, 2);
+		Sphere ("WaterEffect", "WaterEffect", 0, -50, 0, 55);
+		Collider turn = Sphere ("TurnPoint", "Untagged", -6, 10, 0, 2);
+		turn.isTrigger = true;
+		RotateMe rotate = turn.gameObject.AddComponent<RotateMe> ();
+		Collider joiner = Sphere ("Joiner", "Untagged", 0, 6.5f, 0, 1);
+		joiner.isTrigger = true;
+		joiner.gameObject.AddComponent<JoinnerHandler> ();
+
+		ArrowHandler arrow = Fill (new GameObject ("ArrowHandler").AddComponent<ArrowHandler> ());
+		arrow.size = new Vector2 (.05f, .08f);
+		arrow.pos = new Vector2 (620, 40);
+		GameObject camera = Camera ();
+		camera.AddComponent<MotorCamera> ().lineOfSightMask = 1 << 8;
+		GameObject timer = new GameObject ("TimeManager");
+		Fill (timer.AddComponent<TimeManager> ()).enabled = false;
+
+		GameObject popUp = Obj ("PausePopUp", -5, 0);
+		PauseHandler pause = Fill (popUp.AddComponent<PauseHandler> (), popUp.transform);
+		pause.BoardGui.transform.localPosition = new Vector3 (.24f, .2f, 0);
+		pause.homeGui.transform.localPosition = new Vector3 (.3f, .3f, 0);
+		pause.retryGui.transform.localPosition = new Vector3 (.45f, .3f, 0);
+		pause.moreGameGui.transform.localPosition = new Vector3 (.6f, .3f, 0);
+		pause.closeGui.transform.localPosition = new Vector3 (.68f, .68f, 0);
+		GameManager manager = new GameObject ("GameManager").AddComponent<GameManager> ();
+		manager.pausePopUp = popUp;
+		manager.pauseGui = Gui ("pauseGui", .9f, .88f);
+		manager.pauseGui.pixelInset = new Rect (0, 0, 100, 58);
+		GUITexture engine = Gui ("EngineOnOff", .05f, .85f);
+		engine.pixelInset = new Rect (0, 0, 100, 58);
+		engine.gameObject.AddComponent<EngineOnOff> ();
+		GUITexture slider = Gui ("Slider", .9f, .1f);
+		slider.pixelInset = new Rect (0, 0, 60, 60);
+		slider.gameObject.AddComponent<SliderMe> ();
 	}
 }

@@ -35,6 +35,24 @@ static class Play
 		Wait (2);
 	}
 
+	/// <summary>Level n after the loading screen, with its task box still up.</summary>
+	public static void StartLevel (int n)
+	{
+		Program.Begin ();
+		PlayerPrefs.SetInt ("Level", n);
+		Load ("Loading");
+	}
+
+	/// <summary>Closes the task box, starts the engine and drags the slider to the top.</summary>
+	public static void TakeOff ()
+	{
+		Click ("task_bg");
+		Click ("EngineOnOff");
+		Do ("touch 1 1182 110 began", "touch 1 1182 300 moved");
+	}
+
+	public static Transform Heli { get { return GameObject.FindWithTag ("Player").transform; } }
+
 	public static bool Drew (string text) { return GUI.drawn.Any (d => d.Contains (text)); }
 
 	public static bool Logged (string text) { return Debug.lines.Any (l => l.Contains (text)); }
