@@ -29,6 +29,14 @@ public class IntegerInApps : MonoBehaviour {
 	
 	}
 
+	void OnEnable () {
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucessEvent;
+	}
+
+	void OnDisable () {
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucessEvent;
+	}
+
 	public void purchaseSucessEvent(GooglePurchase purchase)
 	{
 		Debug.Log( "Purchased successfully" );

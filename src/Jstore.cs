@@ -26,6 +26,12 @@ public class JStore : MonoBehaviour {
         onTimeclick = false;
         string[] appKeys = { "com.daldalor.helicopterflightsimulator3d.noads", "com.daldalor.helicopterflightsimulator3d.unlockallhelicopters", "com.daldalor.helicopterflightsimulator3d.unlockallhelicoptersandlevels" };
     }
+    void OnEnable() {
+        GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+    }
+    void OnDisable() {
+        GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+    }
     /// <summary>
     /// Flags are compared as the exact strings "true" and "false". A key that was never set does
     /// not equal "false", so its button stays visible.

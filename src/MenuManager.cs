@@ -67,6 +67,11 @@ public class MenuManager : MonoBehaviour {
 			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,1);
 		}
 		
+		if(PlayerPrefs.GetString("Sound")=="")
+		{
+			PlayerPrefs.SetString("Sound","On");
+		}
+		
 		ComeFrom_Heli_Sel = false;
 		
 		Debug.Log(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
@@ -240,6 +245,19 @@ public class MenuManager : MonoBehaviour {
 		}
 		
 		
+		if(soundGui.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
+			AudioSource.PlayClipAtPoint(Resources.Load("BUTTON") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
+			if(PlayerPrefs.GetString("Sound")=="On"){
+				PlayerPrefs.SetString("Sound","Off");
+				AudioListener.volume = 0;
+			}else{
+				PlayerPrefs.SetString("Sound","On");
+				AudioListener.volume = 1;
+			}
+			soundGui.color = clickColor;
+			currentClickBtn = soundGui;
+		}
+		
 		if(storeGui.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
 			
 			AudioSource.PlayClipAtPoint(Resources.Load("BUTTON") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
@@ -323,10 +341,8 @@ public class MenuManager : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(Resources.Load("BUTTON") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
 			nextGuiS.color = clickColor;
 			currentClickBtn = nextGuiS;
-			// Going past page 2 still raises levelindex up to 5 but TweenSelectionPage has no case
-			// for it, so the layout stays on page 2 while the counter keeps climbing; the previous
-			// button then needs that many presses to return.
-			if(levelindex<5){
+			// Page 2 is the last page TweenSelectionPage has.
+			if(levelindex<2){
 				levelindex++;
 				TweenSelectionPage();
 				
@@ -479,8 +495,7 @@ public class MenuManager : MonoBehaviour {
 		
 		// levelindex picks the visible level page. 0 pushes all level buttons off the right edge,
 		// 1 shows levels 1 to 5 and parks 6 to 10 offscreen, and 2 moves 1 to 5 off to the left
-		// and brings 6 to 10 in. Any other value matches no case and moves nothing, so the
-		// next-page button caps at 5 without adding pages.
+		// and brings 6 to 10 in. Any other value matches no case and moves nothing.
 		switch(levelindex){
 		case 0:
 
