@@ -64,6 +64,7 @@ public class MenuTests
 		Assert.True (Play.Shown ("storePageGui"));
 		Play.Click ("storeCloseGui");
 		Play.Wait (1);
+		Assert.True (Play.Shown ("nextH"));
 		Play.Click ("preH");
 		Play.Click ("preH");
 		Play.Wait (1);
@@ -76,5 +77,22 @@ public class MenuTests
 		Play.Wait (2);
 		Play.Click ("selectGui");
 		Assert.Equal ("Loading", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void NextStopsAtTheLastLevelPage ()
+	{
+		Program.Begin ();
+		Play.Wait (1);
+		Play.Click ("playGui");
+		Play.Wait (1);
+		Play.Click ("nextGuiS");
+		Play.Click ("nextGuiS");
+		Play.Click ("nextGuiS");
+		Play.Wait (1);
+		Assert.True (Play.Shown ("Level10"));
+		Play.Click ("preGuiS");
+		Play.Wait (1);
+		Assert.True (Play.Shown ("Level1"));
 	}
 }

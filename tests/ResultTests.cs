@@ -56,4 +56,22 @@ public class ResultTests
 		Play.Wait (1);
 		Assert.True (Play.Shown ("playGui"));
 	}
+
+	[Fact]
+	public void LevelCompleteKeepsProgressOnReplayAndCrownsTheLastLevel ()
+	{
+		Program.Begin ();
+		PlayerPrefs.SetInt ("Level", 8);
+		PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, 9);
+		Play.Load ("LevelComplete");
+		Assert.Equal (9, PlayerPrefs.GetInt (gameEnum.LevelsUnlocked));
+		Assert.Equal ("false", PlayerPrefs.GetString ("IsHeliLock5"));
+		Assert.NotNull (Play.Find ("levelCompleteGui"));
+
+		PlayerPrefs.SetInt ("Level", 10);
+		Play.Load ("LevelComplete");
+		Assert.Equal (11, PlayerPrefs.GetInt (gameEnum.LevelsUnlocked));
+		Assert.Null (Play.Find ("levelCompleteGui"));
+		Assert.NotNull (Play.Find ("gameWinGui"));
+	}
 }
