@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests
 {
 	/// <summary>Menu to the helicopter page of level 1, as a player gets there.</summary>
-	public static void ToHelicopterPage ()
+	static void ToHelicopterPage ()
 	{
 		Program.Begin ();
 		Play.Wait (1);
