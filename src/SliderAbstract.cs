@@ -26,7 +26,6 @@ public abstract class SliderAbstract : MonoBehaviour
 		// The pixel inset takes over the whole screen rect, so the transform goes to the corner.
 		defaultRect = gui.GetScreenRect ();
 		transform.position = new Vector3 (0, 0, transform.position.z);
-		transform.localScale = new Vector3 (0, 0, transform.localScale.z);
 		gui.pixelInset = defaultRect;
 		TypeSpecificOnEnable ();
 	}
