@@ -134,7 +134,7 @@ public static partial class Program
 		wheel.titileGui = loading.titileGui;
 		wheel.taskText = loading.taskText;
 		Fill (wheel);
-		}
+	}
 
 	/// <summary>One level: the rings line up ahead of the helicopter, the blast lies to its right and
 	/// the turn trigger to its left, the obstacle above and behind (also the camera's wall), the joiner
@@ -157,7 +157,7 @@ public static partial class Program
 		Sphere ("WaterEffect", "WaterEffect", 0, -50, 0, 55);
 		Collider turn = Sphere ("TurnPoint", "Untagged", -6, 10, 0, 2);
 		turn.isTrigger = true;
-		RotateMe rotate = turn.gameObject.AddComponent<RotateMe> ();
+		turn.gameObject.AddComponent<RotateMe> ();
 		Collider joiner = Sphere ("Joiner", "Untagged", 0, 6.5f, 0, 1);
 		joiner.isTrigger = true;
 		joiner.gameObject.AddComponent<JoinnerHandler> ();

@@ -92,14 +92,15 @@ public class MenuManager : MonoBehaviour {
 		
 		TweenMenu();
 		// "Lcom" in ComeFrom means the scene was entered from a finished level, so the menu opens
-		// straight on the helicopter-selection page and hides the title and level-selection
-		// header. The setting and store close paths write "Menu" back into this key.
+		// straight on the helicopter-selection page and hides the main menu and level-selection
+		// header. "Menu" is written back once read.
 		if (PlayerPrefs.GetString("ComeFrom")=="Lcom"){
+			PlayerPrefs.SetString("ComeFrom", "Menu");
 			TweenHeliPage();
 			DeTweenSelectionPage();
 			GameObject.Find("Main Camera").SendMessage("SwitchCamPositive");
 			
-			iTween.FadeTo(titileGui.gameObject, iTween.Hash("alpha",  0, "time", 0.1, "delay", 0.4, "easetype",  "easeOutQuint"));
+			DeTweenMenu();
 			
 			
 			iTween.FadeTo(selectLevelTGui.gameObject, iTween.Hash("alpha",  0, "time", 0.1, "delay", 0.4, "easetype",  "easeOutQuint"));
@@ -221,7 +222,7 @@ public class MenuManager : MonoBehaviour {
 			DeTweenHeliPage();
 			iTween.MoveTo(nextGuiS.gameObject, iTween.Hash("x", .4, "time", 0.4, "delay", 0.1, "easetype", "spring"));
 			iTween.MoveTo(preGuiS.gameObject, iTween.Hash("x", .1, "time", 0.4, "delay", 0.1, "easetype", "spring"));
-			
+			iTween.MoveTo(BackBtn_SL.gameObject, iTween.Hash("x", .84, "y", .04, "time", 0.5, "delay", 0.1, "easetype", "linear"));
 			
 			DeTweenStore();
 			DeTweenSetting();
@@ -277,10 +278,9 @@ public class MenuManager : MonoBehaviour {
 		if(storeCloseGui.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
 			// Closing the store returns to wherever it was opened from; OpenStore sets
 			// ComeFrom_Heli_Sel so the close goes back to the helicopter page rather than the main
-			// menu. The flag is never cleared, so once set every later close also returns to the
-			// helicopter page.
+			// menu. The close clears it.
 			if (ComeFrom_Heli_Sel){
-				
+				ComeFrom_Heli_Sel = false;
 				AudioSource.PlayClipAtPoint(Resources.Load("BUTTON") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
 				DeTweenStore();
 				TweenHeliPage();
@@ -600,7 +600,7 @@ public class MenuManager : MonoBehaviour {
 		PlayerPrefs.SetString("ComeFrom", "Menu");
 		
 		iTween.MoveTo(settPageobj.gameObject, iTween.Hash("x", -2F, "time", 0.5, "delay", 0.1, "easetype", "linear"));
-		
+		iTween.MoveTo(moreGui.gameObject, iTween.Hash("x",  1f, "y", .19f, "time", 0.5, "delay", 0.1, "easetype", "linear"));
 	}
 	
 	void TweenStore(){

@@ -48,6 +48,12 @@ public class MenuTests
 		Assert.False (Play.Shown ("nextH"));
 		Play.Wait (1);
 		Assert.True (Play.Shown ("nextH"));
+		Play.Click ("backGui");
+		Play.Wait (1);
+		Assert.True (Play.Shown ("BackBtn_SL"));
+		Play.Click ("BackBtn_SL");
+		Play.Wait (1);
+		Assert.True (Play.Shown ("playGui"));
 	}
 
 	[Fact]
@@ -73,6 +79,15 @@ public class MenuTests
 		Play.Click ("backGui");
 		Play.Wait (1);
 		Assert.True (Play.Shown ("Level1"));
+		Play.Click ("BackBtn_SL");
+		Play.Wait (1);
+		Play.Click ("storeGui");
+		Play.Wait (1);
+		Play.Click ("storeCloseGui");
+		Play.Wait (1);
+		Assert.True (Play.Shown ("playGui"));
+		Play.Click ("playGui");
+		Play.Wait (1);
 		Play.Click ("Level1");
 		Play.Wait (2);
 		Play.Click ("selectGui");

@@ -26,6 +26,10 @@ public class ResultTests
 		Assert.Equal (3, PlayerPrefs.GetInt ("Level"));
 		Play.Wait (1);
 		Assert.True (Play.Shown ("nextH"));
+		Assert.False (Play.Shown ("storeGui"));
+		Play.Click ("backGui");
+		Play.Wait (1);
+		Assert.True (Play.Shown ("Level1"));
 
 		Play.Load ("LevelComplete");
 		Play.Click ("HomeGui");

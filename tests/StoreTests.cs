@@ -40,6 +40,7 @@ public class StoreTests
 		Play.Click ("settCloseGui");
 		Play.Wait (1);
 		Assert.False (Play.Shown ("soundGui"));
+		Assert.False (Play.Shown ("moreGui"));
 		Assert.True (Play.Shown ("playGui"));
 	}
 
