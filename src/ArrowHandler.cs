@@ -32,7 +32,7 @@ public class ArrowHandler : MonoBehaviour
 
     void OnGUI()
     {
-        if (Application.isEditor) UpdateSettings();
+        UpdateSettings();
 
         Matrix4x4 backupMatrix = GUI.matrix;
 

@@ -173,7 +173,7 @@ public class LevelComplete : MonoBehaviour
 		{
 		// GUITexture transforms use viewport coordinates, so 0.12 means 12% of screen width.
 		iTween.MoveTo (levelCompleteGui.gameObject, iTween.Hash ("x", 0.12, "y", 0.59, "time", 0.5, "delay", 0.1, "easetype", "linear"));
-			iTween.MoveTo (gameWinGui.gameObject, iTween.Hash ("x",-1, "time", 0.5, "delay", 0.1, "easetype", "linear"));
+			iTween.MoveTo (gameWinGui.gameObject, iTween.Hash ("x", 0.12, "y", 0.59, "time", 0.5, "delay", 0.1, "easetype", "linear"));
 
 				iTween.MoveTo (Score_GUi.gameObject, iTween.Hash ("x", 0.05, "y", 0.43f, "time", 0.75, "delay", 0.3, "easetype", iTween.EaseType.easeInOutSine));
 

@@ -33,6 +33,7 @@ public class LoadingGC : MonoBehaviour {
         wheelPosition = new Rect(Screen.width/1.4f,Screen.width/3.8f, Screen.width/7, Screen.width/7); 
         // GUI y runs down from the top while screen y runs up from the bottom, hence the flip.
         wheelCenter = new Vector2(wheelPosition.x + wheelPosition.width * 0.5f, Screen.height - wheelPosition.y - wheelPosition.height * 0.5f);
+        Invoke("LoadLevel", 1.8f);
     }
 
     void LoadLevel() {

@@ -389,8 +389,8 @@ public class MenuManager : MonoBehaviour {
 			
 			
 			TweenSelectionPage();
-			nextGuiS.color = clickColor;
-			currentClickBtn = nextGuiS;
+			playGui.color = clickColor;
+			currentClickBtn = playGui;
 			Invoke("LevelComAd",0.35f);
 			
 			

@@ -42,7 +42,7 @@ public class RotateMe : MonoBehaviour
 	{
 		if (this.Player)
 		{
-			this.Player.transform.rotation = Quaternion.Slerp(base.transform.rotation, base.transform.rotation, Time.deltaTime * 0.1f);
+			this.Player.transform.rotation = Quaternion.Slerp(this.Player.transform.rotation, base.transform.rotation, Time.deltaTime * 0.1f);
 			if (base.transform.rotation == this.Player.transform.rotation)
 			{
 				Debug.Log("Same");

@@ -82,16 +82,16 @@ public class TimeManager : MonoBehaviour
 	private void OnGUI()
 	{
 		GUI.skin = this.TimeSkin;
-		// The countdown runs only inside OnGUI. It holds while HelpShowing is "true" or after
-		// TimerFalse.
-		if (!this.timerfalse && PlayerPrefs.GetString("HelpShowing") != "true")
+		// The countdown runs only inside OnGUI, once a frame on its repaint. It holds while
+		// HelpShowing is "true" or after TimerFalse.
+		if (Event.current.type == EventType.Repaint && !this.timerfalse && PlayerPrefs.GetString("HelpShowing") != "true")
 		{
-			TimeManager.guiTime -= Time.deltaTime / 2f;
+			TimeManager.guiTime -= Time.deltaTime;
 			// countDownSeconds is 0 here, so restSeconds is minus guiTime. The Abs calls below
 			// turn it positive. Example: guiTime 75.3 gives -75.3, which rounds up to -75 and
 			// shows "01:15".
 			TimeManager.restSeconds = (float)this.countDownSeconds - TimeManager.guiTime;
-			if (TimeManager.restSeconds == 60f)
+			if (TimeManager.guiTime <= 60f && TimeManager.guiTime + Time.deltaTime > 60f)
 			{
 				MonoBehaviour.print("One Minute Left");
 			}

@@ -98,7 +98,9 @@ public class LevelTests
 	{
 		Play.StartLevel (1);
 		Play.Click ("task_bg");
-		Play.Wait (38.5f);
+		// Clicks while it counts down leave its pace alone.
+		for (int i = 0; i < 50; i++) Play.Do ("click 640 500");
+		Play.Wait (36.5f);
 		Assert.Equal ("Level1", Application.loadedLevelName);
 		Assert.True (Play.Drew ("'00:01'"));
 		Play.Wait (1.5f);
@@ -110,12 +112,11 @@ public class LevelTests
 	{
 		Play.StartLevel (1);
 		Transform arrow = Play.Find ("ArrowP").transform;
-		Play.Find ("ArrowHandler").GetComponent<ArrowHandler> ().angle = 30;
 		Play.TakeOff ();
 		Play.Wait (0.1f);
 		Vector3 toRing = (Play.Find ("Ring1").transform.position - arrow.position).normalized;
 		Assert.True (Vector3.Distance (arrow.rotation * Vector3.forward, toRing) < 0.01f);
-		Assert.True (Play.Drew ("texture texture") && Play.Drew ("rotated 30"));
+		Assert.True (Play.Drew ("texture texture") && Play.Drew ("rotated " + arrow.position.y.ToString ("0.##")));
 		Play.Wait (3);
 		toRing = (Play.Find ("Ring2").transform.position - arrow.position).normalized;
 		Assert.True (Vector3.Distance (arrow.rotation * Vector3.forward, toRing) < 0.01f);
