@@ -83,8 +83,8 @@ public class LevelFail : MonoBehaviour
       // screen size.
       GUIUtility.RotateAroundPivot(-13, new Vector2(160, 30));
       // Label positions are fractions of the screen; the level score sits above the total.
-      GUI.Label(new Rect((float) Screen.width / 6.5f, (float) Screen.height / 2.225f, 100, 100), ": " + PlayerPrefs.GetInt("Score").ToString(), this.guiStyle);
-      GUI.Label(new Rect((float) Screen.width / 6.5f, (float) Screen.height / 1.78f, 100, 100), ": " + PlayerPrefs.GetInt("TotalScore"), this.guiStyle);
+      GUI.Label(new Rect(Screen.width / 6.5f, Screen.height / 2.225f, 100, 100), ": " + PlayerPrefs.GetInt("Score").ToString(), this.guiStyle);
+      GUI.Label(new Rect(Screen.width / 6.5f, Screen.height / 1.78f, 100, 100), ": " + PlayerPrefs.GetInt("TotalScore"), this.guiStyle);
     }
   }
   private void ButtonEvent()

@@ -28,11 +28,11 @@ public class Loading : MonoBehaviour
     // The title fades to half alpha and shrinks to zero scale, so it is gone by 0.8 s.
     iTween.FadeTo(titileGui.gameObject,iTween.Hash("alpha",0.5,"time",0.1,"delay",0.4,"easetype","easeOutQuint"));
     iTween.ScaleTo(titileGui.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.4, "delay", 0.4, "easetype", "easeOutQuint"));
-    // The wheel's y and its size both derive from screen width; the size uses integer division
-    // before the cast, e.g. 1280 / 7 gives 182.
-    this.wheelPosition = new Rect(Screen.width/1.4f, Screen.width/3.8f, (float) (Screen.width/7), (float) (Screen.width/7));
+    // The wheel's y and its size both derive from screen width; the size uses integer division,
+    // e.g. 1280 / 7 gives 182.
+    this.wheelPosition = new Rect(Screen.width/1.4f, Screen.width/3.8f, Screen.width/7, Screen.width/7);
     // Flips y into a bottom-left origin.
-    this.wheelCenter = new Vector2(this.wheelPosition.x + this.wheelPosition.width * 0.5f, (float)Screen.height - this.wheelPosition.y - this.wheelPosition.height * 0.5f);
+    this.wheelCenter = new Vector2(this.wheelPosition.x + this.wheelPosition.width * 0.5f, Screen.height - this.wheelPosition.y - this.wheelPosition.height * 0.5f);
     this.LoadTask();
     // Loads the scene named "Level" plus the stored number. An unset key gives 0, which makes the
     // name "Level0".

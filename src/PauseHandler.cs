@@ -72,7 +72,7 @@ public class PauseHandler : MonoBehaviour
 	{
 		// Sizes scale from a 1280x800 design page. Example: a 160x93 button on a 1920x1080 screen
 		// becomes 240 by 125.55 pixels.
-		guitextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * (textureWidth / this.buildTexPageWidth), (float)Screen.height * (textureHeight / this.buildTexPageHeight));
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
 	}
 
 	public GUITexture homeGui;

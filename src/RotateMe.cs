@@ -21,7 +21,7 @@ public class RotateMe : MonoBehaviour
 		this.colobj = col.transform.parent.gameObject;
 		// The colliding object must have a parent. That parent is snapped straight to rotationval
 		// degrees about Y.
-		col.transform.parent.gameObject.transform.rotation = Quaternion.Euler(0f, (float)this.rotationval, 0f);
+		col.transform.parent.gameObject.transform.rotation = Quaternion.Euler(0f, this.rotationval, 0f);
 		// AutoCam.zval takes this point's z when turning right, and its x otherwise.
 		if (InputControllerHeli.isRight)
 		{
@@ -35,7 +35,7 @@ public class RotateMe : MonoBehaviour
 	{
 		PlayerPrefs.SetString("Isturning", "false");
 		PlayerPrefs.SetString("isGamePause", "false");
-		this.colobj.transform.rotation = Quaternion.Euler(0f, (float)this.rotationval, 0f);
+		this.colobj.transform.rotation = Quaternion.Euler(0f, this.rotationval, 0f);
 	}
 
 	private void SmoothRotate()

@@ -90,7 +90,7 @@ public class TimeManager : MonoBehaviour
 			// countDownSeconds is 0 here, so restSeconds is minus guiTime. The Abs calls below
 			// turn it positive. Example: guiTime 75.3 gives -75.3, which rounds up to -75 and
 			// shows "01:15".
-			TimeManager.restSeconds = (float)this.countDownSeconds - TimeManager.guiTime;
+			TimeManager.restSeconds = this.countDownSeconds - TimeManager.guiTime;
 			if (TimeManager.guiTime <= 60f && TimeManager.guiTime + Time.deltaTime > 60f)
 			{
 				MonoBehaviour.print("One Minute Left");
@@ -100,8 +100,8 @@ public class TimeManager : MonoBehaviour
 			this.displayMinutes = Math.Abs(TimeManager.roundedRestSeconds / 60);
 			GUI.color = Color.white;
 			TimeManager.text = string.Format("{0:00}:{1:00}", this.displayMinutes, this.displaySeconds);
-			GUI.Label(new Rect((float)Screen.width / 2.1f, this.timePos, (float)(Screen.width / 3), (float)(Screen.height / 3)), TimeManager.text);
-			GUI.Label(new Rect((float)Screen.width / 2.1f, this.timePos, (float)(Screen.width / 3), (float)(Screen.height / 3)), TimeManager.text);
+			GUI.Label(new Rect(Screen.width / 2.1f, this.timePos, Screen.width / 3, Screen.height / 3), TimeManager.text);
+			GUI.Label(new Rect(Screen.width / 2.1f, this.timePos, Screen.width / 3, Screen.height / 3), TimeManager.text);
 			// On timeout the values are clamped to zero and timerfalse is set, so LevelFail is
 			// sent once.
 			if (TimeManager.guiTime <= 0f)
