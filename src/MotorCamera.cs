@@ -4,7 +4,7 @@ public class MotorCamera : MonoBehaviour
 {
 	private void Start()
 	{
-		MotorCamera.mee = this;
+		MotorCamera.instance = this;
 		this.target = GameObject.FindWithTag("Player").transform;
 	}
 
@@ -61,7 +61,7 @@ public class MotorCamera : MonoBehaviour
 
 	private float backAngle;
 
-	public static MotorCamera mee;
+	public static MotorCamera instance;
 
 	public LayerMask lineOfSightMask = 0;
 }
