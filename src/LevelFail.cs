@@ -47,8 +47,7 @@ public class LevelFail : MonoBehaviour
  
   void SetTexture()
   {
-    Texture dwTexture = menuBg.texture;
-    Debug.Log(dwTexture.height);
+    Debug.Log(menuBg.texture.height);
     menuBg.pixelInset = new Rect(0,0,Screen.width,Screen.height);
     this.GuiTextureSizer(this.clouds, 1280, 561);
     this.GuiTextureSizer(this.retryGui, 160, 93);
